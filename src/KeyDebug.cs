@@ -1,0 +1,96 @@
+using UnityEngine;
+
+public class KeyDebug : MonoBehaviour
+{
+
+	public void Awake(){
+		// May find nothing if the viewer is spawned later; Update retries the lookup.
+		v_transform = GameObject.Find("Viewer");
+    }
+
+
+	private GameObject v_transform;
+	private ViewerManager viewer;
+	private FPSDisplay fps;
+
+    /// <summary>
+    /// Checks for hotkeys.
+    /// </summary>
+	void Update () {
+		// Lookups repeat each frame until the viewer exists, and stop once viewer is cached.
+		if (viewer == null)
+		{
+			v_transform = GameObject.Find("Viewer");
+			if (!v_transform)
+				return;
+			viewer = v_transform.GetComponent<ViewerManager>();
+			// Assumes MainScriptObject exists once the viewer does; otherwise this throws every
+			// frame.
+			fps = GameObject.Find("MainScriptObject").GetComponent<FPSDisplay>();
+        }
+
+		// Every hotkey needs both Shift and Control held, on either side.
+		if(( Input.GetKey(KeyCode.LeftShift) ||  Input.GetKey(KeyCode.RightShift)) &&
+           (Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl)))
+		{
+			// GetKeyUp fires once on release, so holding the key does not toggle repeatedly.
+			if(Input.GetKeyUp (KeyCode.M))
+			{
+				fps.toggleMemory();
+				viewer.addChatMessage(-1, "TOGGLE MEMORY");
+			}
+			if(Input.GetKeyUp (KeyCode.G))
+			{
+				fps.toggleGarbage();
+				viewer.addChatMessage(-1, "TOGGLE GARBAGE");
+			}
+            
+            if(Input.GetKeyUp(KeyCode.D))
+            {
+                fps.toggleDebug();
+                viewer.addChatMessage(-1, "TOGGLE DEBUG");
+            }
+			if(Input.GetKeyUp (KeyCode.N))
+			{
+				fps.togglePing(viewer);
+				viewer.addChatMessage(-1, "TOGGLE PING");
+			}
+
+			if(Input.GetKeyUp(KeyCode.S))
+			{
+				viewer.m_Network.requestRefresh();
+				// This key requests a refresh even though the chat text reads like the D toggle.
+				viewer.addChatMessage(-1, "TOGGLE DEBUG");
+			}
+
+			if(Input.GetKeyUp(KeyCode.W))
+			{
+				viewer.addCommentary("Work you stupid thing, please", 1, 0);
+				viewer.addChatMessage(-1, "ADD COMMENTARY");
+            }
+
+            if(Input.GetKeyUp(KeyCode.C))
+			{
+				// Passing true includes inactive children, so canvases under disabled objects are
+				// toggled too.
+				Canvas[] canvases  = v_transform.GetComponentsInChildren<Canvas>(true);
+				foreach(Canvas child in canvases){
+					child.enabled = !(child.enabled);
+				}
+				viewer.addChatMessage(-1, "TOGGLE GUI CANVASES");
+            }
+
+            if (Input.GetKeyUp(KeyCode.P))
+            {
+                // GET ALL THE CARS
+                // Set their profile variables to true or false.
+                CarInterface[] cars = v_transform.GetComponentsInChildren<CarInterface>(false);
+                foreach(CarInterface child in cars){
+                    child.showProfilePic = !child.showProfilePic;
+                }
+                viewer.addChatMessage(-1, "TOGGLE SHOW PROFILE PICTURES");
+
+            }
+        }
+	}
+}
