@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 /// </summary>
 public class EventsSystem : MonoBehaviour
 {
-	public EventsSystem instance;
+	public static EventsSystem instance;
 	private TrackObject track;	
 	
 	void Awake()
@@ -236,7 +236,7 @@ public class EventsSystem : MonoBehaviour
 			case EVENT.COMMENTARY_310:
 			case EVENT.COMMENTARY_313:
 				// Translations must spell this placeholder exactly as written here.
-				extra2Id = "{secoonds}";
+				extra2Id = "{seconds}";
 				extra2Replacement = data2.ToString();
 				break;
 		
@@ -263,7 +263,30 @@ public class EventsSystem : MonoBehaviour
 	
 	private void translateEventCommentary(EVENT eventMessage, int priority, int seconds, int data1, int data2, int data3)
 	{
-	
+		string messageSend = Translations._translate.getTranslation(eventMessage.ToString());
+		
+		// Extra1
+		string extra1Id = "{teamName}";
+		
+		if( GameDirector.gameDirector.viewerManager.track_object.m_track.getCar(data1).getId() == 0 )
+		  return;
+		  
+		string extra1Replacement = GameDirector.gameDirector.viewerManager.track_object.m_track.getCar(data1).getTeam().getName();
+		
+		// Extra2
+		string extra2Id = "{seconds}";
+		string extra2Replacement = data2.ToString();
+		
+		// Extra3
+		string extra3Id = "{driverName}";
+		string extra3Replacement = GameDirector.gameDirector.viewerManager.track_object.m_track.getCar(data3).getDriver().getName();
+		
+		// Replacement sequence through string
+		messageSend = Regex.Replace(messageSend,extra1Id,extra1Replacement);
+		messageSend = Regex.Replace(messageSend,extra2Id,extra2Replacement);
+		messageSend = Regex.Replace(messageSend,extra3Id,extra3Replacement);
+		
+		GameDirector.gameDirector.viewerManager.addCommentary( messageSend, priority, seconds);
 	}
 	
 	private void translateEventCommentary(EVENT eventMessage, int priority, int seconds, int data1, float data2, int data3)

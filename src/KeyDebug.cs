@@ -59,8 +59,7 @@ public class KeyDebug : MonoBehaviour
 			if(Input.GetKeyUp(KeyCode.S))
 			{
 				viewer.m_Network.requestRefresh();
-				// This key requests a refresh even though the chat text reads like the D toggle.
-				viewer.addChatMessage(-1, "TOGGLE DEBUG");
+				viewer.addChatMessage(-1, "REQUEST REFRESH");
 			}
 
 			if(Input.GetKeyUp(KeyCode.W))

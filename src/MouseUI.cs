@@ -38,4 +38,18 @@ public class MouseUI : MonoBehaviour {
         // Overrides the POINTER field initializer, so a scene always starts in DEFAULT.
         currentMouseState = MouseState.DEFAULT;
     }
+
+    // The state whose icon the cursor shows; -1 until the first frame sets one.
+    private int shownState = -1;
+
+    /// <summary>
+    /// Sets the cursor's icon when the state has changed.
+    /// </summary>
+    void Update () {
+        if ((int)currentMouseState != shownState) {
+            shownState = (int)currentMouseState;
+            Sprite[] icons = { _default, _pointer, _hand_open, _hand_closed };
+            Cursor.SetCursor(icons[shownState].texture, Vector2.zero, CursorMode.Auto);
+        }
+    }
 }
