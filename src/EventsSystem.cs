@@ -235,7 +235,6 @@ public class EventsSystem : MonoBehaviour
 			
 			case EVENT.COMMENTARY_310:
 			case EVENT.COMMENTARY_313:
-				// Translations must spell this placeholder exactly as written here.
 				extra2Id = "{seconds}";
 				extra2Replacement = data2.ToString();
 				break;
