@@ -18,15 +18,10 @@ namespace UnityEngine
             return o != null && !o.destroyed;
         }
 
+        // Destroys a GameObject with its children.
         public static void Destroy(Object o)
         {
-            GameObject gameObject = o as GameObject;
-            if (gameObject == null)
-            {
-                o.destroyed = true;
-                ((Component)o).gameObject.components.Remove((Component)o);
-                return;
-            }
+            GameObject gameObject = (GameObject)o;
             foreach (Component c in gameObject.GetComponentsInChildren<Component>(true))
             {
                 c.destroyed = true;
@@ -187,11 +182,6 @@ namespace UnityEngine
             }
             return default(T);
         }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            return gameObject.GetComponentsInChildren<T>(includeInactive);
-        }
     }
 
     public class Behaviour : Component
@@ -214,7 +204,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value); }
         }
 
         public void SetParent(Transform parent)
