@@ -522,8 +522,7 @@ public class DriverInterface : MonoBehaviour
 				{
 					car.AllowCamera = true;
 					// Set first so the calls below draw their retired forms: "(Ret)" name, blank
-					// tyre type, and zeroed tyre, fuel and boost figures. There is no return, so
-					// the regular block below also runs this frame.
+					// tyre type, and zeroed tyre, fuel and boost figures.
 					retired = true;
 					updateDriverID(car.getDriver().getId());
 					updatePositionPanel(car.getPlace());
@@ -548,6 +547,7 @@ public class DriverInterface : MonoBehaviour
 						i++;
 					}
 					
+					return;
 				}
 				
 				car.AllowCamera = true;

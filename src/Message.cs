@@ -78,7 +78,7 @@ public struct UniWebViewMessage {
 			string executedString = string.Empty;
 			for (int i = 1; i < messageParts.Length; i++)
 			{
-				executedString += messageParts[i];
+				executedString += (i > 1 ? "://" : "") + messageParts[i];
 			}
 
 			// Now split path and args.
@@ -90,9 +90,8 @@ public struct UniWebViewMessage {
 				var argsString = components[1];
 				var argsList = argsString.Split("&"[0]);
 				foreach (var arg in argsList) {
-					// A pair with no "=" is skipped, and a value containing "=" keeps only the
-					// text before its second "=", so "k=a=b" stores "a".
-					var argPair = arg.Split("="[0]);
+					// A pair with no "=" is skipped; the value is all after the first "=".
+					var argPair = arg.Split(new char[]{"="[0]}, 2);
 					if (argPair.Length > 1) {
 						// Only the value is unescaped, not the key; a repeated key keeps its last
 						// value, so "x=1&x=2" gives x = "2".

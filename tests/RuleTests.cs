@@ -32,6 +32,7 @@ public class RuleTests : SceneTest
 		Assert.Null(GameObject.Find("Car1 Boost"));
 		Assert.False(find<Button>("Car1 BoostButton").interactable);
 		Assert.True(find<Image>("Car1 Photo").color == new Color32(255, 255, 255, 51));
+		Assert.True(find<Image>("Car1 Pit").color == new Color32(255, 0, 0, 255));
 	}
 
 	[Fact]
