@@ -78,10 +78,6 @@ public class DriverInterface : MonoBehaviour
 	{
 		carId = carID;
 		
-		foreach (Text boostAmount_val in boostAmount) {
-			Button boostBg = boostAmount_val.GetComponentInParent<Button>();
-		}
-		
 		show();
 		
 		// Requires the parent to carry a ViewerManager whose m_track has a TrackObject. car_panel
@@ -245,11 +241,11 @@ public class DriverInterface : MonoBehaviour
             foreach (Image currentStrategyImage_val in currentStrategyImage)
             {
                 RenderActive.Show(currentStrategyImage_val.gameObject);
-                if (car.getDriver().getStrategy().getDriverPush() > 0.6f) //Attack
+                if (driverPush > 0.6f) //Attack
                 {
                     currentStrategyImage_val.sprite = attack_image;
                 }
-                else if (car.getDriver().getStrategy().getDriverPush() < 0.5f) //Defend
+                else if (driverPush < 0.5f) //Defend
                 {
                     currentStrategyImage_val.sprite = defend_image;
                 }
@@ -567,7 +563,7 @@ public class DriverInterface : MonoBehaviour
 				bool kersenabled = track.getTeam(car.getTeamId()).isKersEnabled();
 				if(kersenabled)
 				{
-					enableBoost(car.getKersFraction() > 0.0f ? true : false);
+					enableBoost(car.getKersFraction() > 0.0f);
 				}
 				else
 				{
