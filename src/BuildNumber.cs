@@ -17,10 +17,10 @@ public class BuildNumber : MonoBehaviour
         Rect rect = new Rect(screenwidth / 2, screenheight, 0, 0);
         style.alignment = TextAnchor.LowerCenter;
         style.fontSize = screenheight * 2 / 100;
-        style.normal.textColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+        style.normal.textColor = Color.white;
 
         // Show the build and server versions
-        string text = string.Format("Build: 1.5 Server: 2.3");
+        string text = "Build: 1.5 Server: 2.3";
 
         GUI.Label(rect, text, style);
     

@@ -44,7 +44,7 @@ public class FPSDisplay : MonoBehaviour
 		Rect rect = new Rect(0, 0, Screen.width, Screen.height * 2 / 100);
 		style.alignment = TextAnchor.UpperLeft;
 		style.fontSize = Screen.height * 2 / 100;
-		style.normal.textColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+		style.normal.textColor = Color.white;
 
 		string text = string.Format("{0:0.0} ms ({1:0.} fps)", deltaTime * 1000.0f, 1.0f / deltaTime);
 		if (showMemory)

@@ -38,7 +38,7 @@ public class NetworkMonitor : MonoBehaviour
         // Font scales to 2% of screen height, for example 21 at 1080 pixels, using integer
         // division.
         style.fontSize = screenheight * 2 / 100;
-        style.normal.textColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+        style.normal.textColor = Color.white;
 
         // Show a formated string with our two values represented
         string text = String.Format(" ({0:0.} bytesIn ({1:0.} bytesOut )", bytesIn, bytesOut);

@@ -12,7 +12,7 @@ namespace UnityEngine.UI
 {
     public class Graphic : UIBehaviour
     {
-        public Color color = new Color(1, 1, 1, 1);
+        public Color color = Color.white;
     }
 
     public class Text : Graphic

@@ -53,6 +53,11 @@ namespace UnityEngine
             this.a = a;
         }
 
+        public static Color white
+        {
+            get { return new Color(1, 1, 1, 1); }
+        }
+
         public static Color operator *(Color x, Color y)
         {
             return new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
