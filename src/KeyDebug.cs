@@ -5,11 +5,11 @@ public class KeyDebug : MonoBehaviour
 
 	public void Awake(){
 		// May find nothing if the viewer is spawned later; Update retries the lookup.
-		v_transform = GameObject.Find("Viewer");
+		viewerObject = GameObject.Find("Viewer");
     }
 
 
-	private GameObject v_transform;
+	private GameObject viewerObject;
 	private ViewerManager viewer;
 	private FPSDisplay fps;
 
@@ -20,10 +20,10 @@ public class KeyDebug : MonoBehaviour
 		// Lookups repeat each frame until the viewer exists, and stop once viewer is cached.
 		if (viewer == null)
 		{
-			v_transform = GameObject.Find("Viewer");
-			if (!v_transform)
+			viewerObject = GameObject.Find("Viewer");
+			if (!viewerObject)
 				return;
-			viewer = v_transform.GetComponent<ViewerManager>();
+			viewer = viewerObject.GetComponent<ViewerManager>();
 			// Assumes MainScriptObject exists once the viewer does; otherwise this throws every
 			// frame.
 			fps = GameObject.Find("MainScriptObject").GetComponent<FPSDisplay>();
@@ -72,7 +72,7 @@ public class KeyDebug : MonoBehaviour
 			{
 				// Passing true includes inactive children, so canvases under disabled objects are
 				// toggled too.
-				Canvas[] canvases  = v_transform.GetComponentsInChildren<Canvas>(true);
+				Canvas[] canvases  = viewerObject.GetComponentsInChildren<Canvas>(true);
 				foreach(Canvas child in canvases){
 					child.enabled = !(child.enabled);
 				}
@@ -83,7 +83,7 @@ public class KeyDebug : MonoBehaviour
             {
                 // GET ALL THE CARS
                 // Set their profile variables to true or false.
-                CarInterface[] cars = v_transform.GetComponentsInChildren<CarInterface>(false);
+                CarInterface[] cars = viewerObject.GetComponentsInChildren<CarInterface>(false);
                 foreach(CarInterface child in cars){
                     child.showProfilePic = !child.showProfilePic;
                 }
