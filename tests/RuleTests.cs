@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The rules, branches and error paths that the jobs rest on.
+// The rules, branches and error paths that the features rest on.
 public class RuleTests : SceneTest
 {
 	[Fact]

@@ -5,11 +5,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job, numbered as in shared/gaps.md.
-public class JobTests : SceneTest
+// One test for each thing the viewer does.
+public class FeatureTests : SceneTest
 {
 	[Fact]
-	public void Job01_Volume()
+	public void Volume()
 	{
 		AudioControl audio = find<AudioControl>("MainScriptObject");
 		audio.setVolume(30);
@@ -27,13 +27,13 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job02_BuildLabel()
+	public void BuildLabel()
 	{
 		Assert.Contains("Build: 1.5 Server: 2.3", Host.labels);
 	}
 
 	[Fact]
-	public void Job03_CameraEffect()
+	public void CameraEffect()
 	{
 		RenderTexture source = new RenderTexture(2, 1);
 		source.pixels[0] = new Color(1, 1, 1, 1);
@@ -43,7 +43,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job04_TimingRow()
+	public void TimingRow()
 	{
 		DetailedTimeRowInterface row = find<DetailedTimeRowInterface>("Row1");
 		row.addTyre(3);
@@ -54,7 +54,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job05_DriverDash()
+	public void DriverDash()
 	{
 		Assert.Equal("Ann Avery", text("Car1 Name"));
 		Assert.Equal(new[] { "1", "S", "13", "50%" }, new[] { text("Car1 Position"), text("Car1 TyreType"), text("Car1 LapsLeft"), text("Car1 Boost") });
@@ -72,7 +72,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job06_DrsSettings()
+	public void DrsSettings()
 	{
 		DrsIndicator drs = new DrsIndicator();
 		drs.setDrsFraction(1.3f);
@@ -80,7 +80,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job07_MonumentEditor()
+	public void MonumentEditor()
 	{
 		EditorKnot knot = ViewerScene.add<EditorKnot>("Knot", null);
 		EditorVector vector = ViewerScene.add<EditorVector>("Vector", knot.transform);
@@ -94,7 +94,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job08_RaceCommentary()
+	public void RaceCommentary()
 	{
 		server.Write(framed(55, 100, 1, 12, 1));
 		frameUntil(() => text("Commentary") != string.Empty);
@@ -102,7 +102,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job09_DebugHotkeys()
+	public void DebugHotkeys()
 	{
 		press(KeyCode.M);
 		Assert.Contains(Host.labels, l => l.Contains("Memory:"));
@@ -125,7 +125,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job10_WebViewMessage()
+	public void WebViewMessage()
 	{
 		UniWebViewMessage msg = new UniWebViewMessage("uniwebview://path?k=v");
 		Assert.Equal("uniwebview", msg.scheme);
@@ -134,7 +134,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job11_Cursor()
+	public void CursorIcon()
 	{
 		MouseUI mouse = find<MouseUI>("MainScriptObject");
 		Assert.True(Cursor.visible);
@@ -145,7 +145,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job12_TrafficReadout()
+	public void TrafficReadout()
 	{
 		server.Write(framed(54, 401, 1, 0));
 		viewer.m_Network.requestRefresh();
@@ -154,7 +154,7 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job13_RaceStart()
+	public void StartRace()
 	{
 		find<RaceStart>("Loader").shouldStart();
 		Assert.Null(GameObject.Find("LoaderView"));
